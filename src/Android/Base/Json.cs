@@ -135,7 +135,7 @@ namespace GalvaNor.Android.Base
             {
                 return new JsonArray(GetObject().Call<AndroidJavaObject>("getJSONArray", name));
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
             return null;
@@ -150,7 +150,7 @@ namespace GalvaNor.Android.Base
             {
                 return new Json(GetObject().Call<AndroidJavaObject>("getJSONObject", name));
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
             return null;
