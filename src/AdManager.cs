@@ -64,7 +64,7 @@ namespace GalvaNor
             public int viewCount;
 
             /// <summary>
-            /// viewCount always starts at zero; the constructor never sets it.
+            /// viewCount always starts at zero; no constructor argument sets it.
             /// </summary>
             public AdProduct(string _id, int _amount, int _price, string _name)
             {
